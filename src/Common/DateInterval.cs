@@ -1,0 +1,13 @@
+namespace Common
+{
+	public enum DateInterval
+	{
+		Year,
+		Month,
+		Weekday,
+		Day,
+		Hour,
+		Minute,
+		Second
+	}
+}
