@@ -26,7 +26,7 @@ namespace Common
         }
         void _AccessConn(string fileMDB, int queryTimeout)
         {
-            _errorFile = Application.StartupPath + "\\" + _kERROR_FILE_NAME;
+            _errorFile = Path.Combine(Application.StartupPath, _kERROR_FILE_NAME);
             _fileMDB = fileMDB;
             _queryTimeout = queryTimeout;
             string con = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + _fileMDB;

@@ -20,14 +20,14 @@ namespace Common
         }
         static public void WriteValue(string Section, string Key, string Value)
         {
-            string fileName = Application.StartupPath + "\\" + Path.GetFileName(Application.ExecutablePath);
+            string fileName = Path.Combine(Application.StartupPath, Path.GetFileName(Application.ExecutablePath));
             fileName = fileName.Substring(0, fileName.Length - Path.GetExtension(Application.ExecutablePath).Length);
             fileName += ".ini";
             WritePrivateProfileString(Section, Key, Value, fileName);
         }
         static public string ReadValue(string Section, string Key)
         {
-            string fileName = Application.StartupPath + "\\" + Path.GetFileName(Application.ExecutablePath);
+            string fileName = Path.Combine(Application.StartupPath, Path.GetFileName(Application.ExecutablePath));
             fileName = fileName.Substring(0, fileName.Length - Path.GetExtension(Application.ExecutablePath).Length);
             fileName += ".ini";
             StringBuilder temp = new StringBuilder(255);

@@ -40,19 +40,19 @@ namespace Common
 			{
 				try
 				{
-					string logFolder = Application.StartupPath + "\\Log";
+					string logFolder = Path.Combine(Application.StartupPath, "Log");
 					if (!Directory.Exists(logFolder))
 					{
 						Directory.CreateDirectory(logFolder);
 					}
-					string fileName = logFolder + "\\" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
+					string fileName = Path.Combine(logFolder, DateTime.Now.ToString("yyyyMMdd") + ".txt");
 					string msgHead = DateTime.Now.ToString("HH:mm:ss");
 					msgHead += isError ? " - ERRORE" : string.Empty;
 					msgHead += ": ";
 					File.AppendAllText(fileName, msgHead + message + "\r\n");
 					if (isError)
 					{
-						string logfile = Application.StartupPath + "\\errors.log";
+						string logfile = Path.Combine(Application.StartupPath, "errors.log");
 						File.AppendAllText(logfile, DateTime.Now.ToString("yyyy/MM/dd") + " " + msgHead + message + "\r\n");
 					}
 				}

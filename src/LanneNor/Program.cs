@@ -13,7 +13,7 @@ namespace LanneNor
 		{
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
-			Application.Run(new frmMDI());
+			Application.Run(new frmMain());
 		}
 	}
 }

@@ -16,7 +16,7 @@ namespace LanneNor.ThisProject
 		/// </summary>
 		public static void CreateNewMDB(string fileName)
 		{
-			string databaseTemplate = Application.StartupPath + "\\" + INIEntries.DBTemplate;
+			string databaseTemplate = Path.Combine(Application.StartupPath, INIEntries.DBTemplate);
 			File.Copy(databaseTemplate, fileName, true);
 		}
 	}
