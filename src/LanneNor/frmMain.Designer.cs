@@ -80,12 +80,14 @@ namespace LanneNor
 			this.nuovoDatabaseToolStripMenuItem.Name = "nuovoDatabaseToolStripMenuItem";
 			this.nuovoDatabaseToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
 			this.nuovoDatabaseToolStripMenuItem.Text = "&Nuovo database";
+			this.nuovoDatabaseToolStripMenuItem.Click += new System.EventHandler(this.nuovoDatabaseToolStripMenuItem_Click);
 			// 
 			// caricaDatabaseToolStripMenuItem
 			// 
 			this.caricaDatabaseToolStripMenuItem.Name = "caricaDatabaseToolStripMenuItem";
 			this.caricaDatabaseToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
 			this.caricaDatabaseToolStripMenuItem.Text = "&Carica database...";
+			this.caricaDatabaseToolStripMenuItem.Click += new System.EventHandler(this.caricaDatabaseToolStripMenuItem_Click);
 			// 
 			// databaseRecentiToolStripMenuItem
 			// 
@@ -103,24 +105,28 @@ namespace LanneNor
 			this.databaseRecente1ToolStripMenuItem.Name = "databaseRecente1ToolStripMenuItem";
 			this.databaseRecente1ToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.databaseRecente1ToolStripMenuItem.Text = "Database recente 1";
+			this.databaseRecente1ToolStripMenuItem.Click += new System.EventHandler(this.databaseRecenteToolStripMenuItem_Click);
 			// 
 			// databaseRecente2ToolStripMenuItem
 			// 
 			this.databaseRecente2ToolStripMenuItem.Name = "databaseRecente2ToolStripMenuItem";
 			this.databaseRecente2ToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.databaseRecente2ToolStripMenuItem.Text = "Database recente 2";
+			this.databaseRecente2ToolStripMenuItem.Click += new System.EventHandler(this.databaseRecenteToolStripMenuItem_Click);
 			// 
 			// databaseRecente3ToolStripMenuItem
 			// 
 			this.databaseRecente3ToolStripMenuItem.Name = "databaseRecente3ToolStripMenuItem";
 			this.databaseRecente3ToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.databaseRecente3ToolStripMenuItem.Text = "Database recente 3";
+			this.databaseRecente3ToolStripMenuItem.Click += new System.EventHandler(this.databaseRecenteToolStripMenuItem_Click);
 			// 
 			// databaseRecente4ToolStripMenuItem
 			// 
 			this.databaseRecente4ToolStripMenuItem.Name = "databaseRecente4ToolStripMenuItem";
 			this.databaseRecente4ToolStripMenuItem.Size = new System.Drawing.Size(180, 22);
 			this.databaseRecente4ToolStripMenuItem.Text = "Database recente 4";
+			this.databaseRecente4ToolStripMenuItem.Click += new System.EventHandler(this.databaseRecenteToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator1
 			// 
@@ -132,6 +138,7 @@ namespace LanneNor
 			this.importaCSVToolStripMenuItem.Name = "importaCSVToolStripMenuItem";
 			this.importaCSVToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
 			this.importaCSVToolStripMenuItem.Text = "&Importa CSV...";
+			this.importaCSVToolStripMenuItem.Click += new System.EventHandler(this.importaCSVToolStripMenuItem_Click);
 			// 
 			// toolStripSeparator2
 			// 
@@ -143,6 +150,7 @@ namespace LanneNor
 			this.esciToolStripMenuItem.Name = "esciToolStripMenuItem";
 			this.esciToolStripMenuItem.Size = new System.Drawing.Size(175, 22);
 			this.esciToolStripMenuItem.Text = "&Esci";
+			this.esciToolStripMenuItem.Click += new System.EventHandler(this.esciToolStripMenuItem_Click);
 			// 
 			// helpToolStripMenuItem
 			// 
@@ -157,6 +165,7 @@ namespace LanneNor
 			this.aboutToolStripMenuItem.Name = "aboutToolStripMenuItem";
 			this.aboutToolStripMenuItem.Size = new System.Drawing.Size(114, 22);
 			this.aboutToolStripMenuItem.Text = "&About";
+			this.aboutToolStripMenuItem.Click += new System.EventHandler(this.aboutToolStripMenuItem_Click);
 			// 
 			// label1
 			// 
@@ -212,6 +221,7 @@ namespace LanneNor
 			this.MainMenuStrip = this.mnuMain;
 			this.Name = "frmMain";
 			this.Text = "Briravex LanneNor";
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
 			this.Load += new System.EventHandler(this.frmMain_Load);
 			this.mnuMain.ResumeLayout(false);
 			this.mnuMain.PerformLayout();
