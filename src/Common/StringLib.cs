@@ -210,7 +210,7 @@ namespace Common
 		{
 			string valoredb;
 
-			if (Utils.IsNumeric(valore))
+			if (!Utils.IsNumeric(valore))
 			{
 				valoredb = "NULL";
 

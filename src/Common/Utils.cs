@@ -282,7 +282,7 @@ namespace Common
 			long num = byte0;
 			num += byte1 * 0x100;
 			num += byte2 * 0x10000;
-			num += byte3 * 0x1000000;
+			num += byte3 * 0x1000000L;
 			return num;
 		}
 		public static int BytesLittleEndianToInt32(bool signed, byte[] arrBytes, int startFrom)
