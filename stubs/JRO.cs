@@ -1,6 +1,5 @@
 // Stand-in di JRO (Microsoft Jet and Replication Objects 2.1), che fuori da Windows non c'è: compatta il
 // database SQLite della stringa di connessione d'origine in un file nuovo con VACUUM INTO.
-using System.Data.Common;
 using Mono.Data.Sqlite;
 
 namespace JRO
@@ -20,11 +19,9 @@ namespace JRO
 			using (System.Data.OleDb.OleDbConnection source = new System.Data.OleDb.OleDbConnection(SourceConnection))
 			{
 				source.Open();
-				DbConnectionStringBuilder dest = new DbConnectionStringBuilder();
-				dest.ConnectionString = Destconnection;
 				using (SqliteCommand vacuum = new SqliteCommand("VACUUM INTO @dest", source.sqlite))
 				{
-					vacuum.Parameters.AddWithValue("@dest", dest["Data Source"]);
+					vacuum.Parameters.AddWithValue("@dest", System.Data.OleDb.OleDbConnection.DataSource(Destconnection));
 					vacuum.ExecuteNonQuery();
 				}
 			}

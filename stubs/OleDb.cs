@@ -16,12 +16,20 @@ namespace System.Data.OleDb
 
 		public OleDbConnection(string connectionString)
 		{
-			DbConnectionStringBuilder jet = new DbConnectionStringBuilder();
-			jet.ConnectionString = connectionString;
 			SqliteConnectionStringBuilder builder = new SqliteConnectionStringBuilder();
-			builder.DataSource = Convert.ToString(jet["Data Source"]);
+			builder.DataSource = DataSource(connectionString);
 			builder.FailIfMissing = true;
 			sqlite = new SqliteConnection(builder.ConnectionString);
+		}
+
+		/// <summary>
+		/// Il file indicato da "Data Source" in una stringa di connessione Jet.
+		/// </summary>
+		internal static string DataSource(string connectionString)
+		{
+			DbConnectionStringBuilder jet = new DbConnectionStringBuilder();
+			jet.ConnectionString = connectionString;
+			return Convert.ToString(jet["Data Source"]);
 		}
 
 		public ConnectionState State
