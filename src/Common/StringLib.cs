@@ -108,7 +108,7 @@ namespace Common
 						}
 						else
 						{
-							valoredb = delimitatore + string.Format("{0:yyyy/MM/dd HH\\:mm\\:ss}", Convert.ToDateTime(valoredb)) + delimitatore;
+							valoredb = delimitatore + string.Format("{0:yyyy\\/MM\\/dd HH\\:mm\\:ss}", Convert.ToDateTime(valoredb)) + delimitatore;
 						}
 						break;
 

@@ -29,6 +29,10 @@ namespace LanneNor.Tests
 				Assert.Equal("2020", Strings.MDBFormat(2020, eDBFmt.Numero));
 				Assert.Equal("#2021/03/01 10:05:07#", Strings.MDBFormat(new DateTime(2021, 3, 1, 10, 5, 7), eDBFmt.DataOraMinSec));
 				Assert.Equal("NULL", Strings.MDBFormat(DBNull.Value, eDBFmt.Testo));
+
+				// il separatore di data della cultura non entra nel letterale
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+				Assert.Equal("#2021/03/01 10:05:07#", Strings.MDBFormat(new DateTime(2021, 3, 1, 10, 5, 7), eDBFmt.DataOraMinSec));
 			}
 			finally
 			{
