@@ -91,11 +91,11 @@ namespace Common
         OleDbDataReader _DataReaderOpen(string strSQL)
         {
             OleDbDataReader dRead;
-            OleDbCommand OleDbCommand = new OleDbCommand(strSQL, _conn);
-            OleDbCommand.CommandType = CommandType.Text;
-            OleDbCommand.CommandTimeout = _queryTimeout;
-            dRead = OleDbCommand.ExecuteReader(CommandBehavior.SingleResult);
-            OleDbCommand.Dispose();
+            OleDbCommand cmd = new OleDbCommand(strSQL, _conn);
+            cmd.CommandType = CommandType.Text;
+            cmd.CommandTimeout = _queryTimeout;
+            dRead = cmd.ExecuteReader(CommandBehavior.SingleResult);
+            cmd.Dispose();
             return dRead;
         }
         //Fine DataReader
