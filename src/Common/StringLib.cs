@@ -156,9 +156,7 @@ namespace Common
 
 		public static string StreamToString(byte[] buffer)
 		{
-			string functionReturnValue = StreamToString(buffer, 0, 0);
-
-			return functionReturnValue;
+			return StreamToString(buffer, 0, 0);
 		}
 
 		public static string StreamToString(byte[] buffer, int startPosition)

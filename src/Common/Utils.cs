@@ -421,7 +421,6 @@ namespace Common
 
 
 			TimeSpan timeDiff = date2.Subtract(date1);
-			TimeSpan thisDate = timeDiff;
 
 
 			switch (interval)
@@ -433,19 +432,19 @@ namespace Common
 					timeDifference = (date2.Month - date1.Month) + (12 * (date2.Year - date1.Year));
 					break;
 				case DateInterval.Weekday:
-					timeDifference = _Fix(thisDate.TotalDays) / 7;
+					timeDifference = _Fix(timeDiff.TotalDays) / 7;
 					break;
 				case DateInterval.Day:
-					timeDifference = _Fix(thisDate.TotalDays);
+					timeDifference = _Fix(timeDiff.TotalDays);
 					break;
 				case DateInterval.Hour:
-					timeDifference = _Fix(thisDate.TotalHours);
+					timeDifference = _Fix(timeDiff.TotalHours);
 					break;
 				case DateInterval.Minute:
-					timeDifference = _Fix(thisDate.TotalMinutes);
+					timeDifference = _Fix(timeDiff.TotalMinutes);
 					break;
 				default:
-					timeDifference = _Fix(thisDate.TotalSeconds);
+					timeDifference = _Fix(timeDiff.TotalSeconds);
 					break;
 			}
 
