@@ -252,7 +252,7 @@ namespace LanneNor.ThisProject
 						pos = item.IndexOf("Date-time");
 						if (pos >= 0)
 						{
-							delim = (char)(item["Date-time".Length]);
+							delim = item["Date-time".Length];
 						}
 						else
 						{
