@@ -30,7 +30,7 @@ namespace LanneNor.ThisProject
 			string fileName;
 			long totalBytes;
 			long readBytes;
-			bool q;
+			bool proceed;
 			string nameWitoutExtension;
 			Regex regex;
 			System.Text.RegularExpressions.Match match;
@@ -94,15 +94,15 @@ namespace LanneNor.ThisProject
 				totalBytes = 0;
 				readBytes = 0;
 				
-				q = true;
-				q = File.Exists(fullPath);
-				if (!q)
+				proceed = true;
+				proceed = File.Exists(fullPath);
+				if (!proceed)
 				{
 					MessageBox.Show("Il file selezionato " + fullPath + " non esiste, impossibile procedere con l\'importazione.", "Importazione CSV", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-					q = false;
+					proceed = false;
 				}
 				
-				if (q)
+				if (proceed)
 				{
 					nameWitoutExtension = System.IO.Path.GetFileNameWithoutExtension(fullPath);
 					regex = new System.Text.RegularExpressions.Regex("[01234567890ABCDEF]{15}");
@@ -129,11 +129,11 @@ namespace LanneNor.ThisProject
 					else
 					{
 						MessageBox.Show("Il file selezionato " + fullPath + " non ha un nome file valido (deve contenere l'imei della Torrorio).", "Importazione CSV", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-						q = false;
+						proceed = false;
 					}
 				}
 				
-				if (q)
+				if (proceed)
 				{
 					fileName = System.IO.Path.GetFileName(fullPath);
 					sSQL.Length = 0;
@@ -146,12 +146,12 @@ namespace LanneNor.ThisProject
 						importDate = Utils.DenullDateTime(objReaderTemp["dtImportazione"]);
 						
 						dialogResult = MessageBox.Show("Il file " + fileName + " è già stato importato precedentemente, in data " + importDate.ToString("dd/MM/yyyy") + ".\r\nUna nuova importazione potrebbe creare dei duplicati nei dati storici. Continuare?", "Importazione CSV", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
-						q = dialogResult == DialogResult.OK;
+						proceed = dialogResult == DialogResult.OK;
 					}
 					objDBConn.DataReaderClose(objReaderTemp);
 				}
 				
-				if (q)
+				if (proceed)
 				{
 					//registro l'importazione
 					sSQL.Length = 0;
@@ -257,10 +257,10 @@ namespace LanneNor.ThisProject
 						else
 						{
 							MessageBox.Show("Formato file non valido (err. 0001), contattare il supporto tecnico.", "Importazione CSV", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-							q = false;
+							proceed = false;
 						}
 						totCols = 0;
-						if (q)
+						if (proceed)
 						{
 							items = item.Split(delim);
 							totCols = items.Length;
@@ -326,7 +326,7 @@ namespace LanneNor.ThisProject
 								}
 							}
 						}
-						if (q)
+						if (proceed)
 						{
 							//leggo riga per riga
 							dtRilev = DateTime.MinValue;
@@ -485,12 +485,12 @@ namespace LanneNor.ThisProject
 					objDBConn.Close();
 				}
 				
-				if (!q)
+				if (!proceed)
 				{
 					Utils.MsgBoxExclamation("File " + fullPath + " non importato.");
 				}
 				
-				functionReturnValue = q;
+				functionReturnValue = proceed;
 			}
 			catch (Exception e)
 			{
